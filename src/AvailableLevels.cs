@@ -38,6 +38,13 @@ public class AvailableLevels : MonoBehaviour {
 				}
             }
         }
+		// Every seven finished levels open the next boss.
+		for (int i = 0; i < Bosses.Length; i++)
+		{
+			if (i < level) {
+				Bosses[i].interactable=true;
+			}
+		}
 	}
 
 	/// <summary>
