@@ -1,0 +1,42 @@
+// The start: builds the endless or the levels scene, then plays it by commands on standard input.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Program {
+	const string Usage = "commands: tap NAME | wait SECONDS | slide X | key NAME | look";
+
+	public static int Main (string[] args) {
+		string which = args.Length > 0 ? args [0] : "";
+		if (which != "endless" && which != "levels") {
+			Console.WriteLine ("usage: dotnet run --project example -- endless|levels, then " + Usage);
+			return 2;
+		}
+		Scene scene = which == "endless" ? Scene.Endless () : Scene.Levels ();
+		string line;
+		while (!Host.QuitRequested && (line = Console.ReadLine ()) != null) {
+			string[] words = line.Trim ().Split (' ', 2, StringSplitOptions.RemoveEmptyEntries);
+			string arg = words.Length > 1 ? words [1].Trim () : "";
+			float number;
+			bool isNumber = float.TryParse (arg, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
+			KeyCode key;
+			if (words.Length == 0) {
+				continue;
+			} else if (words [0] == "tap" && arg != "") {
+				Console.WriteLine (scene.Tap (arg) ?? "tapped " + arg);
+			} else if (words [0] == "wait" && isNumber) {
+				Host.Run (number);
+			} else if (words [0] == "slide" && isNumber) {
+				Console.WriteLine (scene.Slide (number));
+			} else if (words [0] == "key" && Enum.TryParse (arg, true, out key)) {
+				Host.Press (key);
+				Host.Frame ();
+			} else if (words [0] == "look") {
+				Console.WriteLine (scene.Look ());
+			} else {
+				Console.WriteLine (Usage);
+			}
+		}
+		return 0;
+	}
+}
