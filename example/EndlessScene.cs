@@ -33,6 +33,7 @@ public partial class Scene {
 			d.Speed = 2;
 			d.delta = 0.01f;
 			d.thisButton = d.GetComponent<Button> ();
+			d.thisButton.onClick.AddListener (d.Click);
 		});
 		s.Make ("MenuScripts").Add<OpenEarthChan> ().Add<GPServices> ().Add<OpenMarket> ().Add<ShareText> ()
 			.Add<MuteAudio> (m => {

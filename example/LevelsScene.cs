@@ -9,8 +9,8 @@ public partial class Scene {
 	static readonly string[] LevelSelect = Enumerable.Range (0, 21).Select (i => "Level" + i)
 		.Concat (Enumerable.Range (0, 3).Select (i => "Boss" + i)).Concat (new[] { "LevelsBack" }).ToArray ();
 	static readonly string[] LevelRound = { "Line", "FingerLeft", "FingerRight", "TriCatcher", "Player", "Spawner" };
-	static readonly string[] Panels = { "Next", "FreeChar", "Retry", "WatchAd", "AllClear", "FreeCharLast", "Repeat", "BossClear",
-		"FadeBg", "RateWindow", "Rate", "CloseRate", "FinishSound", "BlastSound", "ParallaxReturner" };
+	static readonly string[] Panels = { "WinPanel", "Next", "FreeChar", "LossPanel", "Retry", "WatchAd", "WinLastPanel", "AllClear", "FreeCharLast",
+		"BossLossPanel", "Repeat", "BossWinPanel", "BossClear", "ToLevels", "FadeBg", "RateWindow", "Rate", "CloseRate", "FinishSound", "BlastSound", "ParallaxReturner" };
 
 	/// <summary>A level or boss button's onClick: panels off, the ball and spawner on, then the spawn call.</summary>
 	UnityAction Play (UnityAction spawn) {
@@ -217,11 +217,17 @@ public partial class Scene {
 			c.HowManyChars = HowManyChars;
 			c.Errors = new GameObject[0];
 			c.Rate = RateWindow.Select (n => s [n]).ToArray ();
-			c.UIButtonsWin = new[] { s.Button ("Next", false, s.Play (spawner.SpawnNextLevel)), s.Button ("FreeChar", false, free) };
-			c.UIButtonsLoss = new[] { s.Button ("Retry", false, s.Play (spawner.SpawnCurrentLevel)), s.Button ("WatchAd", false) };
-			c.UIButtonsWinLast = new[] { s.Button ("AllClear", false, s.OpenLevelSelect), s.Button ("FreeCharLast", false, free) };
-			c.UIButtonsLossBoss = s.Button ("Repeat", false, s.Play (s.Get<SpawnBoss1> ("BossSpawner").RepeatBoss));
-			c.UIButtonsWinBoss = s.Button ("BossClear", false, s.OpenLevelSelect);
+			s.Button ("ToLevels", false, s.OpenLevelSelect).tag = "BackButton";
+			s.Button ("Next", false, s.Play (spawner.SpawnNextLevel));
+			s.Button ("Retry", false, s.Play (spawner.SpawnCurrentLevel));
+			s.Button ("Repeat", false, s.Play (s.Get<SpawnBoss1> ("BossSpawner").RepeatBoss));
+			s.Label ("AllClear", "All levels clear!", false);
+			s.Label ("BossClear", "Boss beaten!", false);
+			c.UIButtonsWin = new[] { s.PanelOf ("WinPanel", "Next", "ToLevels"), s.Button ("FreeChar", false, free) };
+			c.UIButtonsLoss = new[] { s.PanelOf ("LossPanel", "Retry", "ToLevels"), s.Button ("WatchAd", false) };
+			c.UIButtonsWinLast = new[] { s.PanelOf ("WinLastPanel", "AllClear", "ToLevels"), s.Button ("FreeCharLast", false, free) };
+			c.UIButtonsLossBoss = s.PanelOf ("BossLossPanel", "Repeat", "ToLevels");
+			c.UIButtonsWinBoss = s.PanelOf ("BossWinPanel", "BossClear", "ToLevels");
 			c.BlastSound = s ["BlastSound"];
 			c.FinishSound = s ["FinishSound"];
 			c.Tri = new AudioClip ("tri");

@@ -20,6 +20,20 @@ public static class SceneBuilding {
 	}
 }
 
+/// <summary>
+/// Stands in for a panel's children: the scenes here are flat, so turning a panel on turns on what
+/// it holds.
+/// </summary>
+public class Panel : MonoBehaviour {
+	public GameObject[] Children;
+
+	void OnEnable () {
+		foreach (GameObject child in Children) {
+			child.SetActive (true);
+		}
+	}
+}
+
 public partial class Scene {
 	public readonly Dictionary<string, GameObject> Objects = new Dictionary<string, GameObject> ();
 	readonly List<GameObject> startActive = new List<GameObject> ();
@@ -66,6 +80,10 @@ public partial class Scene {
 			go.GetComponent<Button> ().onClick.AddListener (click);
 		}
 		return go;
+	}
+
+	public GameObject PanelOf (string name, params string[] children) {
+		return Make (name, "Untagged", 0, 0, false).Add<Panel> (p => p.Children = children.Select (c => Objects [c]).ToArray ());
 	}
 
 	public GameObject Label (string name, string text, bool on = true) {

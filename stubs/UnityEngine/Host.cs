@@ -105,19 +105,19 @@ namespace UnityEngine
 		/// <summary>Moves bodies by their velocity, then sends OnTriggerEnter2D for boxes that newly overlap.</summary>
 		static void Physics ()
 		{
-			List<Collider2D> colliders = new List<Collider2D> ();
+			List<(Collider2D collider, bool body)> colliders = new List<(Collider2D, bool)> ();
 			foreach (GameObject go in Active ()) {
 				Rigidbody2D rb = go.GetComponent<Rigidbody2D> ();
 				if (rb != null) {
 					go.transform.position = go.transform.position + (Vector3)(rb.velocity * Time.deltaTime);
 				}
-				colliders.AddRange (go.components.OfType<Collider2D> ().Where (c => c.enabled));
+				colliders.AddRange (go.components.OfType<Collider2D> ().Where (c => c.enabled).Select (c => (c, rb != null)));
 			}
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)> ();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
-					Collider2D a = colliders [i], b = colliders [j];
-					if (a.gameObject == b.gameObject || (a.GetComponent<Rigidbody2D> () == null && b.GetComponent<Rigidbody2D> () == null) || !a.Overlaps (b)) {
+					Collider2D a = colliders [i].collider, b = colliders [j].collider;
+					if (a.gameObject == b.gameObject || !(colliders [i].body || colliders [j].body) || !a.Overlaps (b)) {
 						continue;
 					}
 					now.Add ((a, b));
