@@ -58,6 +58,7 @@ public class JobTests : SceneTest {
 		PlayerPrefs.SetInt ("HowManyLevels", 7);
 		Scene s = Scene.Levels ();
 		s.Tap ("Levels");
+		Assert.Equal ("Boss1 is locked", s.Tap ("Boss1"));
 		Assert.Null (s.Tap ("Boss0"));
 		// Out of the core's line of fire, but under the boss finish.
 		s.Slide (5);
