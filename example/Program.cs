@@ -23,7 +23,10 @@ public static class Program {
 			if (words.Length == 0) {
 				continue;
 			} else if (words [0] == "tap" && arg != "") {
-				Console.WriteLine (scene.Tap (arg) ?? "tapped " + arg);
+				string refused = scene.Tap (arg);
+				if (refused != null) {
+					Console.WriteLine (refused);
+				}
 			} else if (words [0] == "wait" && isNumber) {
 				Host.Run (number);
 			} else if (words [0] == "slide" && isNumber) {

@@ -235,8 +235,9 @@ public class JobTests : SceneTest {
 		Assert.Equal (10, left.position.y);
 		Assert.Equal (17, ball.position.x);
 		Assert.Equal (17 * 0.25f, s ["Mount0"].transform.position.x, 3);
-		s.Slide (0);
+		s.Slide (-30);
 		Host.Frame ();
+		Assert.Equal (-17, ball.position.x);
 		Assert.True (ball.localScale.x < 0);
 		s.Slide (8);
 		Touch (s, s.Get<Spawn> ("Spawner").Circles [0]);
