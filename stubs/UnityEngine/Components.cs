@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 
 	public static class Time
 	{
@@ -74,7 +74,7 @@ namespace UnityEngine
 			get {
 				Vector3 s = transform.localScale;
 				Vector2 size = sprite == null ? new Vector2 () : sprite.size;
-				return new Bounds { center = transform.position, size = new Vector3 (size.x * Mathf.Abs (s.x), size.y * Mathf.Abs (s.y), 0) };
+				return new Bounds { size = new Vector3 (size.x * Mathf.Abs (s.x), size.y * Mathf.Abs (s.y), 0) };
 			}
 		}
 	}
