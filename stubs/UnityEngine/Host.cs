@@ -191,12 +191,8 @@ namespace UnityEngine
 				}
 			}
 			objects.Add (go);
-			if (source.activeSelf) {
-				go.SetActive (false);
-				go.SetActive (true);
-			} else {
-				go.SetActive (false);
-			}
+			go.SetActive (false);
+			go.SetActive (source.activeSelf);
 			return go;
 		}
 	}
