@@ -79,8 +79,8 @@ public partial class Scene {
 			n.audioI = n.GetComponent<AudioSource> ();
 		});
 		s.Get<Button> ("BackNew").onClick.AddListener (s.Get<NewChar> ("NewCharRoll").SetCurrentChar2);
-		s.Button ("NewChar", false, () => { s.Hide (Menu.Concat (MenuExtras).ToArray ()); s.Show ("NewCharRoll"); });
-		s.Button ("NewCharEnd", false, () => { s.Hide (EndScreen.Concat (RateWindow).ToArray ()); s.Show ("NewCharRoll"); });
+		s.Button ("NewChar", false, () => { s.Hide (Menu.Concat (MenuExtras).ToArray ()); s.Show ("NewCharRoll"); }).Add<HighlightButton> (h => h.speed = 4);
+		s.Button ("NewCharEnd", false, () => { s.Hide (EndScreen.Concat (RateWindow).ToArray ()); s.Show ("NewCharRoll"); }).Add<HighlightButton> (h => h.speed = 4);
 		System.Action<HowManySquares> offer = h => {
 			h.NewCharButton = s.Get<Button> ("NewChar");
 			h.NewCharButtonEndLevel = s.Get<Button> ("NewCharEnd");
@@ -123,6 +123,7 @@ public partial class Scene {
 		// new-character offer.
 		s.Make ("FadeBg", "Untagged", 0, 0, false).Add<Image> (i => i.sprite = new Sprite ("fade", 1, 1));
 		s.Label ("RateWindow", "Enjoying it? Rate us!", false);
+		s ["NewCharEnd"].Add<CheckEnableObject> (c => c.Check = s ["RateWindow"]);
 		s.Button ("Rate", false, market.Open, () => s.Hide (RateWindow));
 		s.Button ("CloseRate", false, () => s.Hide (RateWindow)).tag = "BackButton";
 		s.Button ("WatchAd", false);

@@ -38,7 +38,8 @@ public partial class Scene {
 		GameObject tri = s.Faller ("Tri", "Tri", 1, 8, 1);
 		GameObject[] arrowsHor = {
 			Prefab ("ArrowFromLeft", "Enemy", 2, 1).Add<ArrowLeftMover> (m => { m.Xspeed = 20; m.startWait = 1; }),
-			Prefab ("ArrowFromRight", "Enemy", 2, 1).Add<ArrowRightMover> (m => { m.Xspeed = 20; m.startWait = 1; })
+			// One arrow art, pointing right: turned half round for the one from the right.
+			Prefab ("ArrowFromRight", "Enemy", 2, 1).Add<ArrowRightMover> (m => { m.Xspeed = 20; m.startWait = 1; }).Add<InitRotation> (r => r.InitRot = 2)
 		};
 		GameObject[] arrowsVert = {
 			Prefab ("ArrowFromTop", "Enemy", 2, 1).Add<ArrowUpMover> (m => { m.Yspeed = 20; m.startWait = 1; }),
@@ -223,9 +224,9 @@ public partial class Scene {
 			s.Button ("Repeat", false, s.Play (s.Get<SpawnBoss1> ("BossSpawner").RepeatBoss));
 			s.Label ("AllClear", "All levels clear!", false);
 			s.Label ("BossClear", "Boss beaten!", false);
-			c.UIButtonsWin = new[] { s.PanelOf ("WinPanel", "Next", "ToLevels"), s.Button ("FreeChar", false, free) };
+			c.UIButtonsWin = new[] { s.PanelOf ("WinPanel", "Next", "ToLevels"), s.Button ("FreeChar", false, free).Add<HighlightButton> (h => h.speed = 4) };
 			c.UIButtonsLoss = new[] { s.PanelOf ("LossPanel", "Retry", "ToLevels"), s.Button ("WatchAd", false) };
-			c.UIButtonsWinLast = new[] { s.PanelOf ("WinLastPanel", "AllClear", "ToLevels"), s.Button ("FreeCharLast", false, free) };
+			c.UIButtonsWinLast = new[] { s.PanelOf ("WinLastPanel", "AllClear", "ToLevels"), s.Button ("FreeCharLast", false, free).Add<HighlightButton> (h => h.speed = 4) };
 			c.UIButtonsLossBoss = s.PanelOf ("BossLossPanel", "Repeat", "ToLevels");
 			c.UIButtonsWinBoss = s.PanelOf ("BossWinPanel", "BossClear", "ToLevels");
 			c.BlastSound = s ["BlastSound"];

@@ -1,10 +1,11 @@
 // The start: builds the endless or the levels scene, then plays it by commands on standard input.
 using System;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 
 public static class Program {
-	const string Usage = "commands: tap NAME | wait SECONDS | slide X | key NAME | look";
+	const string Usage = "commands: tap NAME | wait SECONDS | slide X [Y] | key NAME | look";
 
 	public static int Main (string[] args) {
 		string which = args.Length > 0 ? args [0] : "";
@@ -17,8 +18,9 @@ public static class Program {
 		while (!Host.QuitRequested && (line = Console.ReadLine ()) != null) {
 			string[] words = line.Trim ().Split (' ', 2, StringSplitOptions.RemoveEmptyEntries);
 			string arg = words.Length > 1 ? words [1].Trim () : "";
-			float number;
-			bool isNumber = float.TryParse (arg, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
+			float[] numbers = arg.Split (' ', StringSplitOptions.RemoveEmptyEntries)
+				.Select (w => float.TryParse (w, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : float.NaN).ToArray ();
+			bool isNumber = numbers.Length == 1 && !float.IsNaN (numbers [0]);
 			KeyCode key;
 			if (words.Length == 0) {
 				continue;
@@ -28,9 +30,9 @@ public static class Program {
 					Console.WriteLine (refused);
 				}
 			} else if (words [0] == "wait" && isNumber) {
-				Host.Run (number);
-			} else if (words [0] == "slide" && isNumber) {
-				Console.WriteLine (scene.Slide (number));
+				Host.Run (numbers [0]);
+			} else if (words [0] == "slide" && (isNumber || numbers.Length == 2 && !numbers.Any (float.IsNaN))) {
+				Console.WriteLine (scene.Slide (numbers [0], isNumber ? null : numbers [1]));
 			} else if (words [0] == "key" && Enum.TryParse (arg, true, out key)) {
 				Host.Press (key);
 				Host.Frame ();

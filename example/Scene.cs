@@ -118,14 +118,28 @@ public partial class Scene {
 		return null;
 	}
 
-	/// <summary>Physics and touch are not rebuilt: the ball is put at world x.</summary>
-	public string Slide (float x) {
-		Transform ball = Objects ["Player"].transform;
+	/// <summary>
+	/// Physics and touch are not rebuilt: the ball is put at world x. With y, the fingers are
+	/// dragged to that height, a frame lets their scripts clamp it, and the line and the ball,
+	/// keeping its place on the line, follow them.
+	/// </summary>
+	public string Slide (float x, float? y = null) {
+		Transform ball = Objects ["Player"].transform, line = Objects ["Line"].transform;
 		if (!ball.gameObject.activeSelf) {
 			return "the ball is not in play";
 		}
 		ball.position = new Vector3 (x, ball.position.y, ball.position.z);
-		return "the ball is at x " + x;
+		if (y != null) {
+			float onLine = ball.position.y - line.position.y;
+			foreach (Transform finger in new[] { Objects ["FingerLeft"].transform, Objects ["FingerRight"].transform }) {
+				finger.position = new Vector3 (finger.position.x, y.Value, finger.position.z);
+			}
+			Host.Frame ();
+			float height = Objects ["FingerLeft"].transform.position.y;
+			line.position = new Vector3 (line.position.x, height, line.position.z);
+			ball.position = new Vector3 (ball.position.x, height + onLine, ball.position.z);
+		}
+		return "the ball is at " + (Vector2)ball.position + (ball.gameObject.activeSelf ? "" : ", out of play");
 	}
 
 	public string Look () {
@@ -134,12 +148,15 @@ public partial class Scene {
 			SpriteRenderer sr = go.GetComponent<SpriteRenderer> ();
 			Text text = go.GetComponent<Text> ();
 			Button button = go.GetComponent<Button> ();
+			Image image = go.GetComponent<Image> ();
 			if (button != null) {
-				lines.Add ("[" + go.name + "]" + (button.interactable ? "" : " locked") + (go.GetComponent<Image> ().sprite == null ? "" : " " + go.GetComponent<Image> ().sprite.name));
+				lines.Add ("[" + go.name + "]" + (button.interactable ? "" : " locked") + (image.sprite == null ? "" : " " + image.sprite.name));
 			} else if (text != null) {
 				lines.Add (go.name + ": \"" + text.text + "\"");
 			} else if (sr != null && sr.sprite != null) {
 				lines.Add (go.name + " at " + (Vector2)go.transform.position + ": " + sr.sprite.name);
+			} else if (image != null && image.sprite != null) {
+				lines.Add (go.name + ": " + image.sprite.name + string.Format (", filled {0:0.##}", image.fillAmount));
 			}
 		}
 		return string.Join (Environment.NewLine, lines);
@@ -166,17 +183,19 @@ public partial class Scene {
 		});
 		Make ("FingerLeft", "Untagged", 1, 2, false).Add<HingeJoint2D> ().Add<LeftFingerPlace> (f => f.FingerLeft = f.gameObject);
 		Make ("FingerRight", "Untagged", 1, 2, false).Add<HingeJoint2D> ().Add<RightFingerPlace> (f => f.FingerRight = f.gameObject);
-		Make ("Line", "Untagged", 2 * HalfWidth, 0.2f, false);
+		Make ("Line", "Untagged", 2 * HalfWidth, 0.2f, false).Add<Placer> (p => p.zPlace = 2.4f);
 		Make ("TriCatcher", "Untagged", 0, 0, false);
 		Make ("BlastSound", "Untagged", 0, 0, false);
-		Make ("Player", "Player", 0.8f, 0.8f, false, true).Add<Rigidbody2D> ().Add<SliderJoint2D> ().Add<AudioSource> ()
+		Make ("Player", "Player", 0.8f, 0.8f, false, true).Add<Placer> (p => {
+			p.yPlace = -1;
+			p.zPlace = 2.5f;
+		}).Add<Rigidbody2D> ().Add<SliderJoint2D> ().Add<AudioSource> ()
 			.Add<CharHandler> ().Add<CharTurner> ().Add<CharChooseSpriteGame> (c => c.Chars = Chars)
 			.Add<Parallax> (p => {
 				p.Mounts = mounts;
 				p.Flares = flares;
 				p.Glows = glows;
 			});
-		this ["Player"].transform.position = new Vector3 (0, -1, 2.5f);
 	}
 
 	public static readonly Sprite[] Chars = Enumerable.Range (0, HowManyChars).Select (i => new Sprite ("char" + i, 0.8f, 0.8f)).ToArray ();
