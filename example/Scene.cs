@@ -120,25 +120,24 @@ public partial class Scene {
 
 	/// <summary>
 	/// Physics and touch are not rebuilt: the ball is put at world x. With y, the fingers are
-	/// dragged to that height, a frame lets their scripts clamp it, and the line and the ball,
-	/// keeping its place on the line, follow them.
+	/// dragged to that height first, a frame lets their scripts clamp it, and the line and the
+	/// ball, keeping its place on the line, follow them.
 	/// </summary>
 	public string Slide (float x, float? y = null) {
 		Transform ball = Objects ["Player"].transform, line = Objects ["Line"].transform;
 		if (!ball.gameObject.activeSelf) {
 			return "the ball is not in play";
 		}
-		ball.position = new Vector3 (x, ball.position.y, ball.position.z);
 		if (y != null) {
 			float onLine = ball.position.y - line.position.y;
 			foreach (Transform finger in new[] { Objects ["FingerLeft"].transform, Objects ["FingerRight"].transform }) {
 				finger.position = new Vector3 (finger.position.x, y.Value, finger.position.z);
 			}
 			Host.Frame ();
-			float height = Objects ["FingerLeft"].transform.position.y;
-			line.position = new Vector3 (line.position.x, height, line.position.z);
-			ball.position = new Vector3 (ball.position.x, height + onLine, ball.position.z);
+			line.position = new Vector3 (line.position.x, Objects ["FingerLeft"].transform.position.y, line.position.z);
+			ball.position = new Vector3 (ball.position.x, line.position.y + onLine, ball.position.z);
 		}
+		ball.position = new Vector3 (x, ball.position.y, ball.position.z);
 		return "the ball is at " + (Vector2)ball.position + (ball.gameObject.activeSelf ? "" : ", out of play");
 	}
 
