@@ -20,7 +20,7 @@ public static class Program {
 			string arg = words.Length > 1 ? words [1].Trim () : "";
 			float[] numbers = arg.Split (' ', StringSplitOptions.RemoveEmptyEntries)
 				.Select (w => float.TryParse (w, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : float.NaN).ToArray ();
-			bool isNumber = numbers.Length == 1 && !float.IsNaN (numbers [0]);
+			bool allNumbers = !numbers.Any (float.IsNaN);
 			KeyCode key;
 			if (words.Length == 0) {
 				continue;
@@ -29,10 +29,10 @@ public static class Program {
 				if (refused != null) {
 					Console.WriteLine (refused);
 				}
-			} else if (words [0] == "wait" && isNumber) {
+			} else if (words [0] == "wait" && numbers.Length == 1 && allNumbers) {
 				Host.Run (numbers [0]);
-			} else if (words [0] == "slide" && (isNumber || numbers.Length == 2 && !numbers.Any (float.IsNaN))) {
-				Console.WriteLine (scene.Slide (numbers [0], isNumber ? null : numbers [1]));
+			} else if (words [0] == "slide" && (numbers.Length == 1 || numbers.Length == 2) && allNumbers) {
+				Console.WriteLine (scene.Slide (numbers [0], numbers.Length == 2 ? numbers [1] : null));
 			} else if (words [0] == "key" && Enum.TryParse (arg, true, out key)) {
 				Host.Press (key);
 				Host.Frame ();
