@@ -135,8 +135,8 @@ public class Boss1MainPartHandler : MonoBehaviour {
 	}
 	IEnumerator Timings(){
 		yield return new WaitForSeconds (lerptime );
-		// Shooter is filled only here. PlayerWin reads it, so the core cannot die before Timings
-		// reaches this line. Until then it stays off screen.
+		// The shooters are turned once the core has come in. PlayerWin finds them again, as the
+		// core can die before Timings reaches this line.
 		Shooter = GameObject.FindGameObjectsWithTag ("BossShooter");
 		if (Shooter.Length > 0) {
 			for (int i = 0; i < Shooter.Length; i++) {
@@ -184,9 +184,10 @@ public class Boss1MainPartHandler : MonoBehaviour {
 		gameObject.GetComponent<SpriteRenderer>().material = DefaultMat;
 	}
 	IEnumerator PlayerWin(){
-		// Side parts still tagged BossPart are removed at once. The blast and the Finish object
-		// come after a 2 s shake.
+		// Shooters and side parts still tagged BossPart are removed at once. The blast and the
+		// Finish object come after a 2 s shake.
 		BossPart = GameObject.FindGameObjectsWithTag ("BossPart");
+		Shooter = GameObject.FindGameObjectsWithTag ("BossShooter");
 		for (int i = 0; i < Shooter.Length; i++) {
 			Destroy (Shooter [i].gameObject);
 		}

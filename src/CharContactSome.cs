@@ -196,9 +196,12 @@ public class CharContactSome : MonoBehaviour
         {
             audioI.PlayOneShot(Square, 0.7f);
             BonusTimers[4].gameObject.SetActive(true);
-            // Scale is multiplied, not set, so picking up a second magnifier while one is active
-            // shrinks again, but expiry divides only once.
-            transform.localScale = new Vector3(transform.localScale.x * 0.65f, transform.localScale.y * 0.65f, transform.localScale.z);
+            // Scale is multiplied, not set, so the facing CharTurner gave it stays. A second
+            // magnifier while one is active does not shrink again, as expiry divides only once.
+            if (MagnifierInt == 0)
+            {
+                transform.localScale = new Vector3(transform.localScale.x * 0.65f, transform.localScale.y * 0.65f, transform.localScale.z);
+            }
             // The slider anchor is moved to match the smaller size, and restored to 0.463 on
             // expiry.
             SJ.connectedAnchor = new Vector2(0f, 0.301f);
@@ -365,8 +368,9 @@ public class CharContactSome : MonoBehaviour
                 Scripts[ii].gameObject.SetActive(true);
             }
         }
-        // Restores normal speed in case slow motion was active.
+        // Restores normal speed and physics step in case slow motion was active.
         Time.timeScale = 1;
+        Time.fixedDeltaTime = 0.02f;
         // Disabling the player last means OnEnable resets the state when the next round starts.
         gameObject.SetActive(false);
     }

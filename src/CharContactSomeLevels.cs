@@ -153,6 +153,9 @@ public class CharContactSomeLevels : MonoBehaviour
             // Every third level, counting level 0, offers a character unlock if any remain locked.
             if(PlayerPrefs.GetInt("CurrentLevel") % 3 == 0)
             {
+                // Character 0 is always open, as CharChooseSprite has it; NewCharFree only draws
+                // the others.
+                PlayerPrefs.SetInt("character0", 1);
                 iForWhile = 0;
                 HowManyOpenedChars = 0;
                 while (iForWhile < HowManyChars)
@@ -250,6 +253,7 @@ public class CharContactSomeLevels : MonoBehaviour
 
             if (PlayerPrefs.GetInt("CurrentLevel") % 3 == 0)
             {
+                PlayerPrefs.SetInt("character0", 1);
                 iForWhile = 0;
                 HowManyOpenedChars = 0;
                 while (iForWhile < HowManyChars)

@@ -20,8 +20,8 @@ public class CharTurner : MonoBehaviour
     {
         CurPos = transform.position.x;
 
-        // The 0.1 threshold ignores tiny per-frame jitter so the sprite does not flicker; slower
-        // drift never flips it.
+        // The 0.1 threshold ignores tiny jitter so the sprite does not flicker. PrevPos stays
+        // where the threshold was last passed, so a slow drift adds up and still turns it.
         if (CurPos - PrevPos > 0.1f)
         {
             if (transform.localScale.x < 0)
@@ -37,6 +37,9 @@ public class CharTurner : MonoBehaviour
             }
         }
 
-        PrevPos = CurPos;
+        if (Mathf.Abs(CurPos - PrevPos) > 0.1f)
+        {
+            PrevPos = CurPos;
+        }
     }
 }

@@ -23,8 +23,8 @@ public class DailySquaresButtonHandler : MonoBehaviour {
 		Today = System.DateTime.Today.ToString();
 		if(Today!=PlayerPrefs.GetString("Day")){
 			// The click count resumes from storage, so a partly used day carries over between
-			// scene loads.
-			clickCount = PlayerPrefs.GetInt("DailyClicks");
+			// scene loads; clicks stored on another day do not count.
+			clickCount = PlayerPrefs.GetString("DailyClicksDay") == Today ? PlayerPrefs.GetInt("DailyClicks") : 0;
 			thisButton.interactable=true;
 		}
 		else{
@@ -45,6 +45,7 @@ public class DailySquaresButtonHandler : MonoBehaviour {
 	public void Click(){
 		clickCount++;
 		PlayerPrefs.SetInt("DailyClicks", clickCount);
+		PlayerPrefs.SetString("DailyClicksDay", System.DateTime.Today.ToString());
 		// Reaching 15 stores today's date and resets the counter to 0, so the next day starts
 		// fresh.
 		if(clickCount>=15){PlayerPrefs.SetString("Day", System.DateTime.Today.ToString()); PlayerPrefs.SetInt("DailyClicks", 0); thisButton.interactable=false;}

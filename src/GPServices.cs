@@ -38,16 +38,18 @@ public class GPServices : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// When not signed in, the UI is requested right after a sign-in starts, before it can
-	/// complete.
+	/// When not signed in, the UI is requested once a sign-in started here has succeeded.
 	/// </summary>
 	public void Leaderboard(){
 		if(Social.localUser.authenticated){
 				Social.ShowLeaderboardUI();
 			}
 		else{
-				ConnectToGPServices();
-				Social.ShowLeaderboardUI();
+				Social.localUser.Authenticate((bool success) => {
+					if(success){
+						Social.ShowLeaderboardUI();
+					}
+				});
 
 		}
 	}
@@ -56,8 +58,11 @@ public class GPServices : MonoBehaviour {
 				Social.ShowAchievementsUI();
 			}
 		else{
-				ConnectToGPServices();
-				Social.ShowAchievementsUI();
+				Social.localUser.Authenticate((bool success) => {
+					if(success){
+						Social.ShowAchievementsUI();
+					}
+				});
 		}
 	}
 

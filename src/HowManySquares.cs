@@ -18,6 +18,9 @@ public class HowManySquares : MonoBehaviour {
 		SquaresCheck();
 	}
 	public void SquaresCheck(){
+		// Character 0 is always open, as CharChooseSprite has it, even if the chooser was never
+		// opened; NewChar only draws the others.
+		PlayerPrefs.SetInt("character0", 1);
 		iForWhile=0;
 		HowManyOpenedChars=0;
 		// Adds the 0/1 flags "character0" to "character{HowManyChars-1}"; a missing key reads as

@@ -78,6 +78,19 @@ public class JobTests : SceneTest {
 		Assert.Null (s.Tap ("Repeat"));
 		Assert.Equal (2, Count ("BossPart"));
 		Assert.True (s ["Player"].activeSelf);
+
+		// Bullets on each side part, then on the core while it is still coming in: it dies too.
+		Host.Frame ();
+		GameObject bullet = GameObject.FindGameObjectWithTag ("BossShooter").GetComponent<ShootAtBossHandler> ().Bullet;
+		foreach (GameObject part in GameObject.FindGameObjectsWithTag ("BossPart").Append (GameObject.FindGameObjectWithTag ("BossMain"))) {
+			for (int i = 0; i < 20; i++) {
+				UnityEngine.Object.Instantiate (bullet, part.transform.position, Quaternion.identity);
+			}
+			Host.Frame ();
+		}
+		Host.Run (2.1f);
+		Assert.Equal (0, Count ("BossMain") + Count ("BossShooter"));
+		Assert.Equal (1, Count ("FinishBoss"));
 	}
 
 	[Fact]
@@ -239,6 +252,11 @@ public class JobTests : SceneTest {
 		Host.Frame ();
 		Assert.Equal (-17, ball.position.x);
 		Assert.True (ball.localScale.x < 0);
+		for (int i = 0; i < 10; i++) {
+			s.Slide (ball.position.x + 0.02f);
+			Host.Frame ();
+		}
+		Assert.True (ball.localScale.x > 0);
 		s.Slide (8);
 		Touch (s, s.Get<Spawn> ("Spawner").Circles [0]);
 		Host.Run (2);

@@ -88,9 +88,9 @@ public class RuleTests : SceneTest {
 		Assert.Equal (5, PlayerPrefs.GetInt ("HowManyLevels"));
 		Assert.False (s ["FreeChar"].activeSelf);
 
-		// With every character open there is nothing to offer.
+		// With every character open there is nothing to offer; character 0 is open without its key.
 		PlayerPrefs.SetInt ("HowManyLevels", 6);
-		for (int i = 0; i < Scene.HowManyChars; i++) {
+		for (int i = 1; i < Scene.HowManyChars; i++) {
 			PlayerPrefs.SetInt ("character" + i, 1);
 		}
 		s.Tap ("ToLevels");
@@ -113,6 +113,7 @@ public class RuleTests : SceneTest {
 		Spawn spawn = s.Get<Spawn> ("Spawner");
 		Transform ball = s ["Player"].transform;
 		Touch (s, spawn.Bonuses [1]);
+		Touch (s, spawn.Bonuses [4]);
 		Touch (s, spawn.Bonuses [4]);
 		Touch (s, spawn.Bonuses [3]);
 		Assert.Equal (1.3f, ball.localScale.x, 3);
@@ -176,9 +177,10 @@ public class RuleTests : SceneTest {
 	}
 
 	[Fact]
-	public void DailyClicksCarryOverFromAnEarlierDayUntilTheFifteenth () {
+	public void DailyClicksCarryOverWithinTheDayUntilTheFifteenth () {
 		PlayerPrefs.SetString ("Day", "an earlier day");
 		PlayerPrefs.SetInt ("DailyClicks", 10);
+		PlayerPrefs.SetString ("DailyClicksDay", System.DateTime.Today.ToString ());
 		Scene s = Scene.Endless ();
 		Assert.True (s ["Daily"].activeSelf);
 		for (int i = 0; i < 5; i++) {
@@ -247,7 +249,7 @@ public class RuleTests : SceneTest {
 
 		Host.Reset ();
 		PlayerPrefs.SetInt ("SquareCount", 40);
-		for (int i = 0; i < Scene.HowManyChars; i++) {
+		for (int i = 1; i < Scene.HowManyChars; i++) {
 			PlayerPrefs.SetInt ("character" + i, 1);
 		}
 		Assert.False (Scene.Endless () ["NewChar"].activeSelf);
