@@ -146,8 +146,8 @@ public class CharContactSome : MonoBehaviour
         if (other.gameObject.CompareTag("Enemy") && ShieldInt == 1)
         {
             audioI.PlayOneShot(EnemyBlast, 0.55f);
-            // Using the shield also resets the shared timer, which cuts short any other bonus that
-            // was sharing it.
+            // Using the shield also resets the shared timer, which gives any other bonus that was
+            // sharing it a fresh 15 s.
             BonusTimer = 0;
             ShieldInt = 0;
             BonusTimers[2].gameObject.SetActive(false);
