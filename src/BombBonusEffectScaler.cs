@@ -18,8 +18,7 @@ public class BombBonusEffectScaler : MonoBehaviour
     {
         // Needs an object tagged PlaySounds with a PlaySounds component in the scene.
         PlaySounds = GameObject.FindGameObjectWithTag("PlaySounds");
-        PlaySounds PlaySoundsScript = (PlaySounds)PlaySounds.GetComponent(typeof(PlaySounds));
-        PlaySoundsScript.PlayBlast();
+        PlaySounds.GetComponent<PlaySounds>().PlayBlast();
         transform.localScale = new Vector3(1f, 1f, 1f);
 
     }

@@ -96,8 +96,7 @@ public class Boss1LeftPartHandler : MonoBehaviour {
 				// This expects exactly one object tagged BossMain carrying Boss1MainPartHandler,
 				// and it must still exist when the part dies.
 				Boss1MainPart = GameObject.FindGameObjectWithTag("BossMain");
-				Boss1MainPartHandler scr = (Boss1MainPartHandler)Boss1MainPart.GetComponent(typeof(Boss1MainPartHandler));
-				scr.DeadPart();
+				Boss1MainPart.GetComponent<Boss1MainPartHandler>().DeadPart();
 			}
 		}
 	}

@@ -140,8 +140,7 @@ public class Boss1MainPartHandler : MonoBehaviour {
 		Shooter = GameObject.FindGameObjectsWithTag ("BossShooter");
 		if (Shooter.Length > 0) {
 			for (int i = 0; i < Shooter.Length; i++) {
-				ShootAtBossHandler scr = (ShootAtBossHandler)Shooter [i].GetComponent (typeof(ShootAtBossHandler));
-				scr.Rotate ();
+				Shooter [i].GetComponent<ShootAtBossHandler> ().Rotate ();
 			}
 		}
 		while (true) {

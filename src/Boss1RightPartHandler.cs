@@ -88,8 +88,7 @@ public class Boss1RightPartHandler : MonoBehaviour {
 				gameObject.GetComponent<SpriteRenderer>().material = DefaultMat;
 				gameObject.GetComponent<Collider2D>().enabled = false;
 				Boss1MainPart = GameObject.FindGameObjectWithTag("BossMain");
-				Boss1MainPartHandler scr = (Boss1MainPartHandler)Boss1MainPart.GetComponent(typeof(Boss1MainPartHandler));
-				scr.DeadPart();
+				Boss1MainPart.GetComponent<Boss1MainPartHandler>().DeadPart();
 			}
 		}
 	}

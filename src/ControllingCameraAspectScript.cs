@@ -12,7 +12,7 @@ public class ControllingCameraAspectScript : MonoBehaviour
 
         Camera camera = GetComponent<Camera>();
 
-        float windowaspect = (float)Screen.width / (float)Screen.height;
+        float windowaspect = (float)Screen.width / Screen.height;
 
         // Below 1 the screen is narrower than 16:9 and gets bars top and bottom; for example 4:3
         // gives 1.333 / 1.778 = 0.75, so bars of 0.125 each.
