@@ -31,8 +31,8 @@ public class Spawn : MonoBehaviour {
 	public float spawnWait;
 	private int Count;
 	private int TriWaveCount;
-	private int i;
-	private int k;
+	private int Side;
+	private int Pattern;
 
 
     /// <summary>
@@ -71,27 +71,27 @@ public class Spawn : MonoBehaviour {
 			}
 
 			// Multiples of 12 are tested before multiples of 6, so Count 24 runs the arrow pattern
-			// and not the 6-step pattern. The first three run in a fixed order: 12 gives k 0, 24
-			// gives k 1, 36 gives k 2. From 48 on the choice is random.
+			// and not the 6-step pattern. The first three run in a fixed order: 12 gives Pattern 0,
+			// 24 gives 1, 36 gives 2. From 48 on the choice is random.
 			if (Count % 12 == 0 && Count!= 0) {
 
 				if (Count == 12) {
-					k = 0;
+					Pattern = 0;
 				}
 				else if (Count == 24) {
-					k = 1;
+					Pattern = 1;
 				}
 				else if (Count == 36) {
-					k = 2;
+					Pattern = 2;
 				}
 				else { 
 
 					// The int overload of Random.Range excludes its maximum, so this gives 0, 1 or
 					// 2.
-					k = Random.Range (0, 3);
+					Pattern = Random.Range (0, 3);
 				}
 
-				if (k == 0) {
+				if (Pattern == 0) {
 
 					for (int i = 0; i < 6; i++) {
 						Instantiate (BinLine);
@@ -107,7 +107,7 @@ public class Spawn : MonoBehaviour {
 		
 				}
 
-				else if (k == 1){
+				else if (Pattern == 1){
 
 
 					// The leading pause gives the previous wave time to clear before the arrow
@@ -127,7 +127,7 @@ public class Spawn : MonoBehaviour {
 
 				}
 
-				else if (k == 2) {
+				else if (Pattern == 2) {
 
 					yield return new WaitForSeconds (spawnWait*4);
 
@@ -147,71 +147,71 @@ public class Spawn : MonoBehaviour {
 				// 42 and so on. These four run patterns 0 to 3 in order, and later ones pick at
 				// random.
 				if (Count == 6) {
-					k = 0;
+					Pattern = 0;
 				}
 				else if (Count == 18) {
-					k = 1;
+					Pattern = 1;
 				}
 				else if (Count == 30) {
-					k = 2;
+					Pattern = 2;
 				}
 				else if (Count == 42) {
-					k = 3;
+					Pattern = 3;
 				}
 				else { 
 
-					k = Random.Range (0, 4);
+					Pattern = Random.Range (0, 4);
 				}
 
-				if (k == 0) {
+				if (Pattern == 0) {
 
-					// The field i picks which side comes first, and 1 - i picks the other side.
+					// Side picks which side comes first, and 1 - Side picks the other side.
 					// The BlueHoles and BlueHoleCores arrays therefore need at least two entries,
 					// and they must be paired by index.
-					this.i = Random.Range (0, 2);
+					Side = Random.Range (0, 2);
 
 					yield return new WaitForSeconds (spawnWait);
 
-					Instantiate (BlueHoles[this.i]);
-					Instantiate (BlueHoleCores[this.i]);
+					Instantiate (BlueHoles[Side]);
+					Instantiate (BlueHoleCores[Side]);
 
 					yield return new WaitForSeconds (spawnWait*1.8f);
 
-					Instantiate (BlueHoles[1 - this.i]);
-					Instantiate (BlueHoleCores[1 - this.i]);
+					Instantiate (BlueHoles[1 - Side]);
+					Instantiate (BlueHoleCores[1 - Side]);
 
 					yield return new WaitForSeconds (spawnWait*1.8f);
 
-					Instantiate (BlueHoles[this.i]);
-					Instantiate (BlueHoleCores[this.i]);
+					Instantiate (BlueHoles[Side]);
+					Instantiate (BlueHoleCores[Side]);
 
 					yield return new WaitForSeconds (spawnWait*1.8f);
 
-					Instantiate (BlueHoles[1 - this.i]);
-					Instantiate (BlueHoleCores[1 - this.i]);
+					Instantiate (BlueHoles[1 - Side]);
+					Instantiate (BlueHoleCores[1 - Side]);
 
 
 					yield return new WaitForSeconds (spawnWait*2);
 
 				}
 
-				else if (k == 1){
+				else if (Pattern == 1){
 
-					this.i = Random.Range (0, 2);
+					Side = Random.Range (0, 2);
 
 					yield return new WaitForSeconds (spawnWait*1.5f);
 
-					Instantiate (RotSpikes [this.i]);
+					Instantiate (RotSpikes [Side]);
 
 					yield return new WaitForSeconds (spawnWait*1.8f);
 
-					Instantiate (RotSpikes [1 - this.i]);
+					Instantiate (RotSpikes [1 - Side]);
 
 					yield return new WaitForSeconds (spawnWait*3);
 				
 				}
 
-				else if (k == 2) {
+				else if (Pattern == 2) {
 
 					yield return new WaitForSeconds (spawnWait * 1.5f);
 
@@ -227,7 +227,7 @@ public class Spawn : MonoBehaviour {
 
 
 
-				} else if (k == 3) {
+				} else if (Pattern == 3) {
 
 					yield return new WaitForSeconds (spawnWait * 2);
 
@@ -364,8 +364,8 @@ public class Spawn : MonoBehaviour {
 				// by the burst branch, so 25 is the first wave of each band that reaches this
 				// branch.
 				if (Count == 25) {
-					this.i = Random.Range (0, 2);
-					Instantiate (Winds [this.i]);
+					Side = Random.Range (0, 2);
+					Instantiate (Winds [Side]);
 
 				}
 
@@ -425,8 +425,8 @@ public class Spawn : MonoBehaviour {
 			else if (Count >= 48 && Count < 54) {
 
 				if (Count == 49) {
-					this.i = Random.Range (0, 2);
-					Instantiate (Winds [this.i]);
+					Side = Random.Range (0, 2);
+					Instantiate (Winds [Side]);
 
 				}
 
@@ -468,12 +468,12 @@ public class Spawn : MonoBehaviour {
 
 				} else {
 
-					this.i = Random.Range (0, 2);
+					Side = Random.Range (0, 2);
 
-					// i is 0 or 1, so the static trap at index 1 waits one extra spawnWait first.
-					yield return new WaitForSeconds (spawnWait*this.i);
+					// Side is 0 or 1, so the static trap at index 1 waits one extra spawnWait first.
+					yield return new WaitForSeconds (spawnWait*Side);
 
-					Instantiate (SquareTrapStatic[this.i]);
+					Instantiate (SquareTrapStatic[Side]);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -525,11 +525,11 @@ public class Spawn : MonoBehaviour {
 
 				} else {
 
-					this.i = Random.Range (0, 2);
+					Side = Random.Range (0, 2);
 
-					yield return new WaitForSeconds (spawnWait*this.i);
+					yield return new WaitForSeconds (spawnWait*Side);
 
-					Instantiate (SquareTrapStatic[this.i]);
+					Instantiate (SquareTrapStatic[Side]);
 
 					yield return new WaitForSeconds (spawnWait);
 
@@ -581,11 +581,11 @@ public class Spawn : MonoBehaviour {
 
 				} else {
 
-					this.i = Random.Range (0, 2);
+					Side = Random.Range (0, 2);
 
-					yield return new WaitForSeconds (spawnWait*this.i);
+					yield return new WaitForSeconds (spawnWait*Side);
 
-					Instantiate (SquareTrapStatic[this.i]);
+					Instantiate (SquareTrapStatic[Side]);
 
 					yield return new WaitForSeconds (spawnWait);
 

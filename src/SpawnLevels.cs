@@ -29,8 +29,8 @@ public class SpawnLevels : MonoBehaviour {
 
 	private int Count;
 	private int TriWaveCount;
-	private int i;
-	private int k;
+	private int Side;
+	private int Pattern;
 
 	// Use this for initialization
 	void Start () {
@@ -265,22 +265,21 @@ public class SpawnLevels : MonoBehaviour {
 				yield return new WaitForSeconds (spawnWait);
 			}
 
-			// i is the class field, not the loop variable; the loop's own i is out of scope here.
-			// Range(0,2) gives 0 or 1, so i and 1-i always name the two different spike prefabs,
+			// Range(0,2) gives 0 or 1, so Side and 1-Side always name the two different spike prefabs,
 			// and RotSpikes must hold at least two.
-			i = Random.Range (0, 2);
+			Side = Random.Range (0, 2);
 
 			yield return new WaitForSeconds (spawnWait * 1.5f);
-			Instantiate (RotSpikes [i]);
+			Instantiate (RotSpikes [Side]);
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (RotSpikes [1-i]);
+			Instantiate (RotSpikes [1-Side]);
 
 			yield return new WaitForSeconds (spawnWait * 3);
 
 			yield return new WaitForSeconds (spawnWait * 1.5f);
-			Instantiate (RotSpikes [1-i]);
+			Instantiate (RotSpikes [1-Side]);
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (RotSpikes [i]);
+			Instantiate (RotSpikes [Side]);
 
 			yield return new WaitForSeconds (spawnWait * 3);
 
@@ -446,28 +445,28 @@ public class SpawnLevels : MonoBehaviour {
 
 			// Same pairing as the spikes. BlueHoles and BlueHoleCores are indexed together, so the
 			// two arrays must list matching holes and cores in the same order.
-			i = Random.Range (0, 2);
+			Side = Random.Range (0, 2);
 
 			yield return new WaitForSeconds (spawnWait);
-			Instantiate (BlueHoles[i]);
-			Instantiate (BlueHoleCores[i]);
+			Instantiate (BlueHoles[Side]);
+			Instantiate (BlueHoleCores[Side]);
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (BlueHoles[1-i]);
-			Instantiate (BlueHoleCores[1-i]);
+			Instantiate (BlueHoles[1-Side]);
+			Instantiate (BlueHoleCores[1-Side]);
 
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (BlueHoles[i]);
-			Instantiate (BlueHoleCores[i]);
+			Instantiate (BlueHoles[Side]);
+			Instantiate (BlueHoleCores[Side]);
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (BlueHoles[1 - i]);
-			Instantiate (BlueHoleCores[1 - i]);
+			Instantiate (BlueHoles[1 - Side]);
+			Instantiate (BlueHoleCores[1 - Side]);
 
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (BlueHoles[i]);
-			Instantiate (BlueHoleCores[i]);
+			Instantiate (BlueHoles[Side]);
+			Instantiate (BlueHoleCores[Side]);
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (BlueHoles[1 - i]);
-			Instantiate (BlueHoleCores[1 - i]);
+			Instantiate (BlueHoles[1 - Side]);
+			Instantiate (BlueHoleCores[1 - Side]);
 
 			yield return new WaitForSeconds (spawnWait*2);
 
@@ -641,48 +640,48 @@ public class SpawnLevels : MonoBehaviour {
 
 			// In this stage the random side is picked before the stage number is saved. The order
 			// has no effect because no wait comes between them.
-			i = Random.Range (0, 2);
+			Side = Random.Range (0, 2);
 
 			PlayerPrefs.SetInt("CurrentLevel", 19);
 
 			yield return new WaitForSeconds (spawnWait * 1.5f);
-			Instantiate (RotSpikes [i]);
+			Instantiate (RotSpikes [Side]);
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (RotSpikes [1-i]);
+			Instantiate (RotSpikes [1-Side]);
 
 			yield return new WaitForSeconds (spawnWait * 3);
 
 			yield return new WaitForSeconds (spawnWait * 1.5f);
-			Instantiate (RotSpikes [1-i]);
+			Instantiate (RotSpikes [1-Side]);
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (RotSpikes [i]);
+			Instantiate (RotSpikes [Side]);
 
 			yield return new WaitForSeconds (spawnWait * 4);
 
 			// A new pick, so the hole sequence can start on a different side from the spike
 			// sequence above it.
-			i = Random.Range (0, 2);
+			Side = Random.Range (0, 2);
 
 			yield return new WaitForSeconds (spawnWait);
-			Instantiate (BlueHoles[i]);
-			Instantiate (BlueHoleCores[i]);
+			Instantiate (BlueHoles[Side]);
+			Instantiate (BlueHoleCores[Side]);
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (BlueHoles[1-i]);
-			Instantiate (BlueHoleCores[1-i]);
+			Instantiate (BlueHoles[1-Side]);
+			Instantiate (BlueHoleCores[1-Side]);
 
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (BlueHoles[i]);
-			Instantiate (BlueHoleCores[i]);
+			Instantiate (BlueHoles[Side]);
+			Instantiate (BlueHoleCores[Side]);
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (BlueHoles[1 - i]);
-			Instantiate (BlueHoleCores[1 - i]);
+			Instantiate (BlueHoles[1 - Side]);
+			Instantiate (BlueHoleCores[1 - Side]);
 
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (BlueHoles[i]);
-			Instantiate (BlueHoleCores[i]);
+			Instantiate (BlueHoles[Side]);
+			Instantiate (BlueHoleCores[Side]);
 			yield return new WaitForSeconds (spawnWait * 1.8f);
-			Instantiate (BlueHoles[1 - i]);
-			Instantiate (BlueHoleCores[1 - i]);
+			Instantiate (BlueHoles[1 - Side]);
+			Instantiate (BlueHoleCores[1 - Side]);
 
 			yield return new WaitForSeconds (spawnWait * 2);
 
