@@ -9,18 +9,18 @@ public class CircleMover : MonoBehaviour
         // the bottom (y 0, -2.5).
         if (Reverse)
         {
-            ReverseInt1 = 0;
-            ReverseInt2 = -1;
+            TopOrBottomPos = 0;
+            TopOrBottom = -1;
         }
         else
         {
-            ReverseInt1 = 1;
-            ReverseInt2 = 1;
+            TopOrBottomPos = 1;
+            TopOrBottom = 1;
         }
 
         // X stays within 15%–85% of screen width so the sine sway does not start off-screen.
-        Vector3 CharCirclePosition = Camera.main.ViewportToWorldPoint(new Vector3(Random.Range(0.15f, 0.85f), ReverseInt1, 1));
-        CharCirclePosition.y += 2.5f * ReverseInt2;
+        Vector3 CharCirclePosition = Camera.main.ViewportToWorldPoint(new Vector3(Random.Range(0.15f, 0.85f), TopOrBottomPos, 1));
+        CharCirclePosition.y += 2.5f * TopOrBottom;
         CharCirclePosition.z = 2.5f;
         transform.position = CharCirclePosition;
         StartXPos = CharCirclePosition.x;
@@ -35,8 +35,8 @@ public class CircleMover : MonoBehaviour
     public float ScaleSpeed;
 
     public bool Reverse;
-    private int ReverseInt1;
-    private int ReverseInt2;
+    private int TopOrBottomPos;
+    private int TopOrBottom;
 
     public GameObject BlastEffect;
 
