@@ -7,8 +7,8 @@ public class CameraWidth : MonoBehaviour {
 	private float orthoWidth;
 	// Use this for initialization
 	void Start () {
-		// 12*16/9 is computed as integers first, so 192/9 gives 21, not 21.33. At 1080x1920 this
-		// gives 21/1080*1920 ≈ 37.3.
+		// Half the width a 16:9 screen shows at orthographic size 12, about 21.33: 1920x1080 gives
+		// size 12, and 1440x1080 gives 16.
 		orthoWidth = 12f * 16 /9;
 		 Camera.main.orthographicSize = orthoWidth / Screen.width * Screen.height ;
 	
